@@ -1,0 +1,36 @@
+using UnityEngine;
+public class PauseButton : MonoBehaviour {
+	static public bool Pause;
+	public Transform PauseText;
+	
+	// Update is called once per frame
+	public void Update () {
+		bool music = true;
+	   if (Input.touchCount == 1) {
+         Touch currentTouch = Input.touches[0];
+
+         if(currentTouch.phase == TouchPhase.Began)
+		{
+			// Touch handling runs in Update, which still fires at timeScale zero.
+			if(guiTexture.HitTest(currentTouch.position))
+			   Pause = !Pause;
+		}
+       }
+	      
+	    // Darkening marks the paused state; playerControler sets timeScale to zero.
+	    if (Pause == music) {
+		RenderSettings.ambientLight = Color.black;
+
+		}
+	    else{
+		RenderSettings.ambientLight = Color.grey;
+	     }
+	}
+	public void OnGUI () {
+	bool music = true;
+	if (Pause == music)
+	PauseText.guiText.text = "PAUSED";
+	else
+	PauseText.guiText.text = " ";
+	}
+}
