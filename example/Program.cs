@@ -5,13 +5,14 @@ using System.Linq;
 using UnityEngine;
 
 static class Program {
-	static GameObject Find(string name) { return Engine.scene.FirstOrDefault(g => g.name == name) ?? new GameObject { name = name }; }
-	static T Add<T>(string name) where T : Component, new() { return Find(name).AddComponent<T>(); }
+	// The scene's object of that name, made when the scene has none yet.
+	static GameObject Named(string name) { return Engine.scene.FirstOrDefault(g => g.name == name) ?? new GameObject { name = name }; }
+	static T Add<T>(string name) where T : Component, new() { return Named(name).AddComponent<T>(); }
 	static T Button<T>(string name, float x, float y) where T : Component, new() {
 		Add<GUITexture>(name).pixelInset = new Rect(x, y, 100, 60);
 		return Add<T>(name);
 	}
-	static string Text(string name) { return Find(name).GetComponent<GUIText>().text; }
+	static string Text(string name) { return Named(name).GetComponent<GUIText>().text; }
 	static GameObject[] Cars() { return Engine.scene.Where(g => g.tag == "Car" && g.active).ToArray(); }
 
 	// Frames of 0.02 s; when a scene is left, the next one is built.
@@ -22,7 +23,7 @@ static class Program {
 		}
 	}
 	static void Tap(string name) {
-		var inset = Find(name).GetComponent<GUITexture>().pixelInset;
+		var inset = Named(name).GetComponent<GUITexture>().pixelInset;
 		Input.touches = new[] { new Touch { position = new Vector2(inset.x + inset.width / 2, inset.y + inset.height / 2) } };
 		Run(1);
 		Input.touches = new Touch[0];
@@ -44,7 +45,7 @@ static class Program {
 			Add<Renderer>("Road").material = new Material(); Add<RoadScroll>("Road");
 			Add<GUIText>("Score"); Add<Score>("Score");
 			Add<GUIText>("PauseText");
-			Button<PauseButton>("Pause", 700, 400).PauseText = Find("PauseText").transform;
+			Button<PauseButton>("Pause", 700, 400).PauseText = Named("PauseText").transform;
 			var menu = Add<GUIMenu>("GUIMenu");
 			(menu.Retry, menu.Menu) = (Button<StartGameButton>("Retry", 200, 200).transform, Button<MainMenu>("Menu", 400, 200).transform);
 			menu.Retry.active = menu.Menu.active = false;
@@ -53,7 +54,7 @@ static class Program {
 			Add<playerControler>("Player").TextureSpeedUp = Add<Animation>("TextureSpeedUp").transform;
 			Add<tilt>("Player"); Add<Collider>("Player"); Models(Add<CarandMaterial>("Player"));
 			var spawner = Add<Spawner>("Spawner");
-			(spawner.Car, spawner.Player) = (car, Find("Player").transform);
+			(spawner.Car, spawner.Player) = (car, Named("Player").transform);
 			break;
 		case "StoreCategories":
 			var bugatti = Button<buyCar>("Buy Bugatti", 0, 0);
@@ -64,7 +65,7 @@ static class Program {
 			(yellow.CarColler, yellow.Cost) = ("Yellow", 100000);
 			Models(Add<CarandMaterial>("Showroom"));
 			var shop = Add<ChangeCarShopCollor>("Swatches");
-			foreach (var swatch in typeof(ChangeCarShopCollor).GetFields().Where(f => f.FieldType == typeof(Transform))) swatch.SetValue(shop, Find("swatch " + swatch.Name).transform);
+			foreach (var swatch in typeof(ChangeCarShopCollor).GetFields().Where(f => f.FieldType == typeof(Transform))) swatch.SetValue(shop, Named("swatch " + swatch.Name).transform);
 			break;
 		}
 	}
@@ -88,23 +89,23 @@ static class Program {
 		Run(1);
 		Console.WriteLine($"{Time.time} s, {Application.loadedLevelName}: '{Text("Best")}', '{Text("Money")}'");
 		Tap("Music");
-		Console.WriteLine($"music touched: Music {musicButton.Music}, button shows {Find("Music").GetComponent<GUITexture>().texture.name}, status object active {Find("MusicStatus").active}");
+		Console.WriteLine($"music touched: Music {musicButton.Music}, button shows {Named("Music").GetComponent<GUITexture>().texture.name}, status object active {Named("MusicStatus").active}");
 		Tap("Start");
 		Console.WriteLine($"start touched: {Application.loadedLevelName}, ad showing {AdMobUnityPlugin.showing}");
 
 		Input.acceleration = new Vector3(0, 0.5f, 0);
 		Run(250);
-		Console.WriteLine($"{Time.time} s, tilted: player x {Find("Player").transform.position.x}, '{Text("Score")}', {Cars().Length} cars");
+		Console.WriteLine($"{Time.time} s, tilted: player x {Named("Player").transform.position.x}, '{Text("Score")}', {Cars().Length} cars");
 		Tap("Pause");
 		Run(50);
 		Console.WriteLine($"pause touched, 50 frames: '{Text("PauseText")}', {Time.time} s, timeScale {Time.timeScale}, '{Text("Score")}'");
 		Tap("Pause");
 		Console.WriteLine($"pause touched again: '{Text("PauseText")}', timeScale {Time.timeScale}");
 		Run(600);
-		Console.WriteLine($"{Time.time} s: speed {playerControler.Speed}, a car every {Spawner.timeofSpawn} s, animation {Find("TextureSpeedUp").GetComponent<Animation>().lastPlayed}, '{Text("Score")}'");
-		Find("Player").SendMessage("OnTriggerEnter", Cars().Last().GetComponent<Collider>());
+		Console.WriteLine($"{Time.time} s: speed {playerControler.Speed}, a car every {Spawner.timeofSpawn} s, animation {Named("TextureSpeedUp").GetComponent<Animation>().lastPlayed}, '{Text("Score")}'");
+		Named("Player").SendMessage("OnTriggerEnter", Cars().Last().GetComponent<Collider>());
 		Run(1);
-		Console.WriteLine($"a car hits the player: died {playerControler.died}, best score {Leaderboard.HeightScore}, Retry {Find("Retry").active}, Menu {Find("Menu").active}, ad showing {AdMobUnityPlugin.showing}");
+		Console.WriteLine($"a car hits the player: died {playerControler.died}, best score {Leaderboard.HeightScore}, Retry {Named("Retry").active}, Menu {Named("Menu").active}, ad showing {AdMobUnityPlugin.showing}");
 		Tap("Menu");
 		Console.WriteLine($"menu touched: {Application.loadedLevelName}, '{Text("Money")}'");
 		Tap("Store");
