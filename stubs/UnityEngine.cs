@@ -185,6 +185,7 @@ namespace UnityEngine {
 				}
 			}
 			if (Time.timeScale != 0) {
+				// Exact 0.02 s steps, so that a call due after 2 s or 15 s lands on a set frame.
 				Time.time = (float)Math.Round(Time.time + 0.02, 2);
 				Send("FixedUpdate");
 				foreach (var behaviour in Live())
