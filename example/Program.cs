@@ -37,7 +37,7 @@ static class Program {
 			Add<GUIText>("Money"); Add<ScoreShow>("Money");
 			var music = Button<musicButton>("Music", 700, 400);
 			(music.texOn, music.texOff) = (new Texture { name = "music on" }, new Texture { name = "music off" });
-			Add<MusicStatus>("MusicStatus");
+			Add<MusicStatus>("MusicStatus").MusicObject = Named("Background music").transform;
 			Add<GUITexture>("Start"); Add<guiScale>("Start"); Add<StartGameButton>("Start");
 			Button<ChangeLevel>("Store", 0, 400).Level = "StoreCategories";
 			break;
@@ -89,7 +89,7 @@ static class Program {
 		Run(1);
 		Console.WriteLine($"{Time.time} s, {Application.loadedLevelName}: '{Text("Best")}', '{Text("Money")}'");
 		Tap("Music");
-		Console.WriteLine($"music touched: Music {musicButton.Music}, button shows {Named("Music").GetComponent<GUITexture>().texture.name}, status object active {Named("MusicStatus").active}");
+		Console.WriteLine($"music touched: Music {musicButton.Music}, button shows {Named("Music").GetComponent<GUITexture>().texture.name}, music object active {Named("Background music").active}");
 		Tap("Start");
 		Console.WriteLine($"start touched: {Application.loadedLevelName}, ad showing {AdMobUnityPlugin.showing}");
 

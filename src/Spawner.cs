@@ -8,8 +8,8 @@ public class Spawner : MonoBehaviour {
 	static public int timestartspawn = 2;
 	// Use this for initialization
 	void Start () {
-		// The interval is fixed here; timeofSpawn changes apply only on reload.
-		InvokeRepeating("Spawn",timestartspawn,timeofSpawn);
+		// Each Spawn sets up the next after timeofSpawn, so speed-ups shorten the interval.
+		Invoke("Spawn",timestartspawn);
 	}
 	void Spawn () {
 	bool died = false;
@@ -19,5 +19,6 @@ public class Spawner : MonoBehaviour {
 		// The next car spawns at the player's x, recorded after this spawn.
 		position = Player.position.x;
 		}
+		Invoke("Spawn",timeofSpawn);
 	}
 }

@@ -1,13 +1,14 @@
 using UnityEngine;
 public class MusicStatus : MonoBehaviour {
+	public Transform MusicObject;
 	
 	// Update is called once per frame
 	public void Update () {
 	 bool music = true;
-	 // Mirrors musicButton.Music; once deactivated, this object's Update stops running.
+	 // Mirrors musicButton.Music on MusicObject; this object stays active, so its Update keeps running.
 	 if(musicButton.Music == music)
-		gameObject.active = true;
+		MusicObject.active = true;
 	 if(musicButton.Music == false)
-		gameObject.active = false;
+		MusicObject.active = false;
 	}
 }

@@ -107,6 +107,8 @@ namespace UnityEngine {
 		public void InvokeRepeating(string methodName, float time, float repeatRate) {
 			invocations.Add(new Invocation { methodName = methodName, next = Time.time + time, rate = repeatRate });
 		}
+		// Once: an invocation with no repeat rate.
+		public void Invoke(string methodName, float time) { InvokeRepeating(methodName, time, 0); }
 		internal override Component Copy(GameObject owner) {
 			var copy = (MonoBehaviour)base.Copy(owner);
 			copy.invocations = new List<Invocation>();
@@ -190,6 +192,7 @@ namespace UnityEngine {
 				Send("FixedUpdate");
 				foreach (var behaviour in Live())
 					foreach (var due in behaviour.invocations.Where(i => i.next <= Time.time + 0.001f).ToArray()) {
+						if (due.rate == 0) behaviour.invocations.Remove(due);
 						due.next += due.rate;
 						behaviour.Call(due.methodName);
 					}

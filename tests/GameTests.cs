@@ -238,15 +238,14 @@ public class GameTests {
 	public void MusicButtonTogglesTheMusicAndMusicStatusFollowsIt() {
 		var button = Button<musicButton>();
 		(button.texOn, button.texOff) = (new Texture(), new Texture());
-		var whileOff = Add<MusicStatus>();
+		var music = Add<MusicStatus>().MusicObject = new GameObject().transform;
 		Frames(1);
-		Assert.Equal((button.texOff, false), (button.guiTexture.texture, whileOff.active));
+		Assert.Equal((button.texOff, false), (button.guiTexture.texture, music.active));
 		Tap();
-		var whileOn = Add<MusicStatus>();
 		Frames(1);
-		Assert.Equal((true, button.texOn, true), (musicButton.Music, button.guiTexture.texture, whileOn.active));
+		Assert.Equal((true, button.texOn, true), (musicButton.Music, button.guiTexture.texture, music.active));
 		Tap();
-		Assert.Equal((false, button.texOff, false), (musicButton.Music, button.guiTexture.texture, whileOn.active));
+		Assert.Equal((false, button.texOff, false), (musicButton.Music, button.guiTexture.texture, music.active));
 	}
 
 	[Fact]
