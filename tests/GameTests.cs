@@ -242,7 +242,6 @@ public class GameTests {
 		Frames(1);
 		Assert.Equal((button.texOff, false), (button.guiTexture.texture, music.active));
 		Tap();
-		Frames(1);
 		Assert.Equal((true, button.texOn, true), (musicButton.Music, button.guiTexture.texture, music.active));
 		Tap();
 		Assert.Equal((false, button.texOff, false), (musicButton.Music, button.guiTexture.texture, music.active));
