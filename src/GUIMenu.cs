@@ -5,9 +5,8 @@ public class GUIMenu : MonoBehaviour {
 	
 	// Update is called once per frame
 	public void Update () {
-	bool died = true;
 	// Only shows the buttons; nothing here hides them again.
-	if(playerControler.died == died)
+	if(playerControler.died)
 	{
 		Retry.gameObject.active = true;
 		Menu.gameObject.active = true;

@@ -4,9 +4,8 @@ public class MusicStatus : MonoBehaviour {
 	
 	// Update is called once per frame
 	public void Update () {
-	 bool music = true;
 	 // Mirrors musicButton.Music on MusicObject; this object stays active, so its Update keeps running.
-	 if(musicButton.Music == music)
+	 if(musicButton.Music)
 		MusicObject.active = true;
 	 if(musicButton.Music == false)
 		MusicObject.active = false;

@@ -5,7 +5,6 @@ public class PauseButton : MonoBehaviour {
 	
 	// Update is called once per frame
 	public void Update () {
-		bool music = true;
 	   if (Input.touchCount == 1) {
          Touch currentTouch = Input.touches[0];
 
@@ -18,7 +17,7 @@ public class PauseButton : MonoBehaviour {
        }
 	      
 	    // Darkening marks the paused state; playerControler sets timeScale to zero.
-	    if (Pause == music) {
+	    if (Pause) {
 		RenderSettings.ambientLight = Color.black;
 
 		}
@@ -27,8 +26,7 @@ public class PauseButton : MonoBehaviour {
 	     }
 	}
 	public void OnGUI () {
-	bool music = true;
-	if (Pause == music)
+	if (Pause)
 	PauseText.guiText.text = "PAUSED";
 	else
 	PauseText.guiText.text = " ";

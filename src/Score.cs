@@ -4,9 +4,7 @@ public class Score : MonoBehaviour {
 	static public int TimeCount;
 	static public int Money;
 	public void FixedUpdate () {
-	 bool died = false;
-	 bool Paused = false;
-		if(playerControler.died == died && PauseButton.Pause == Paused)
+		if(!playerControler.died && !PauseButton.Pause)
 	   	 TimeCount++;
 	}
 	void OnGUI () {

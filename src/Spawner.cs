@@ -12,9 +12,7 @@ public class Spawner : MonoBehaviour {
 		Invoke("Spawn",timestartspawn);
 	}
 	void Spawn () {
-	bool died = false;
-	bool Paused = false;
-		if(playerControler.died == died && PauseButton.Pause == Paused) {
+		if(!playerControler.died && !PauseButton.Pause) {
 	Instantiate(Car, new Vector3(position , 2.223612f, 0), transform.rotation);
 		// The next car spawns at the player's x, recorded after this spawn.
 		position = Player.position.x;

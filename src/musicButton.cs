@@ -10,7 +10,6 @@ public class musicButton : MonoBehaviour {
 	
 	// Update is called once per frame
 	public void Update () {
-	bool piyu = true;
 	   if (Input.touchCount == 1) {
          Touch currentTouch = Input.touches[0];
 
@@ -21,7 +20,7 @@ public class musicButton : MonoBehaviour {
 		}
        }
 	      
-	    if (Music == piyu)
+	    if (Music)
 		guiTexture.texture = texOn;
 	    if (Music == false)
 		guiTexture.texture = texOff;

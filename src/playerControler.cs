@@ -6,13 +6,12 @@ public class playerControler : MonoBehaviour {
 	static public float Speed = 0.2f;
 	static public  bool died = false;
 	public void Update () {
-		bool Paused = true;
 	        // Caps speed at 0.4: from 0.2, five boosts of 0.04 reach it.
 	        if (Speed >= 0.4f)
 			Speed = 0.4f;
 		if (Spawner.timeofSpawn <= 0.01f)
 			Spawner.timeofSpawn = 0.01f;
-		if(PauseButton.Pause == Paused)
+		if(PauseButton.Pause)
 			Time.timeScale = 0;
 		else 
 			Time.timeScale = 1;
@@ -21,8 +20,7 @@ public class playerControler : MonoBehaviour {
  		InvokeRepeating("SpeedUp",15,15);
 	}
 void SpeedUp() {
-	bool Paused = false;
-		if(PauseButton.Pause == Paused && died == Paused){
+		if(!PauseButton.Pause && !died){
 
 		Speed +=0.04f;
 		Spawner.timeofSpawn -=0.08f;

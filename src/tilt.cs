@@ -10,9 +10,7 @@ private Vector3 dir;
 public void FixedUpdate(){
 	// A y reading of 0.5 moves the car -0.05 local x units per physics step.
 	dir.y = -Input.acceleration.y;
-	 bool died = false;
-	 bool Paused = false;
-	if(playerControler.died == died && PauseButton.Pause == Paused) 
+	if(!playerControler.died && !PauseButton.Pause) 
     		transform.Translate(dir.y/10,0,0);
     	// Clamps x to [-1, 1] even while paused or dead.
     	if(transform.position.x < -1) {
