@@ -84,7 +84,7 @@ static class Program {
 	static void Main() {
 		Add<LoadGame>("Loader");
 		Run(1);
-		Console.WriteLine($"launch: saved money {Score.Money}, car {CarandMaterial.ActiveCar} {CarandMaterial.Car}, best score {Leaderboard.HeightScore}");
+		Console.WriteLine($"launch: saved money {Score.Money}, car {CarandMaterial.ActiveCar} {CarandMaterial.CarColor}, best score {Leaderboard.HeightScore}");
 		while (Application.loadedLevelName != "mainmenu") Run(1);
 		Run(1);
 		Console.WriteLine($"{Time.time} s, {Application.loadedLevelName}: '{Text("Best")}', '{Text("Money")}'");

@@ -1,10 +1,10 @@
 using UnityEngine;
 public class CarandMaterial : MonoBehaviour {
   /// <summary>
-  /// Car is the colour name and ActiveCar the model; both default to Red and are overwritten by
+  /// CarColor is the colour name and ActiveCar the model; both default to Red and are overwritten by
   /// SaveLoad.Load.
   /// </summary>
-  static public string Car  = "Red";
+  static public string CarColor = "Red";
   static public string ActiveCar = "Red";
   public Material RRed;
   public Material RBlue;
@@ -27,17 +27,17 @@ public void Update() {
 		CarTransform.active = true;
 	   }  
 	 // A colour applies only to the active model; unknown names leave the material unchanged.
-	 if(Car == "Red" && ActiveCar == "Red")
+	 if(CarColor == "Red" && ActiveCar == "Red")
 		CarTransform.renderer.material = RRed;
-	 if(Car == "Blue" && ActiveCar == "Red")
+	 if(CarColor == "Blue" && ActiveCar == "Red")
 		CarTransform.renderer.material = RBlue;
-	 if(Car == "Yellow" && ActiveCar == "Red")
+	 if(CarColor == "Yellow" && ActiveCar == "Red")
 		CarTransform.renderer.material = RYellow;
-	 if(Car == "Red" && ActiveCar == "Bugatti")
+	 if(CarColor == "Red" && ActiveCar == "Bugatti")
 		BugattiTransform.renderer.material = BRed;
-	 if(Car == "Blue" && ActiveCar == "Bugatti")
+	 if(CarColor == "Blue" && ActiveCar == "Bugatti")
 		BugattiTransform.renderer.material = BBlue;
-	 if(Car == "Yellow" && ActiveCar == "Bugatti")
+	 if(CarColor == "Yellow" && ActiveCar == "Bugatti")
 		BugattiTransform.renderer.material = BYellow;
 }
 

@@ -4,18 +4,18 @@ public class SaveLoad : MonoBehaviour {
 		 // Keys must match those read in Load.
 		 PlayerPrefs.SetInt("Money",Score.Money);
 		 PlayerPrefs.SetString("CurrentCar",CarandMaterial.ActiveCar);
-		 PlayerPrefs.SetString("CurrentColor",CarandMaterial.Car);
+		 PlayerPrefs.SetString("CurrentColor",CarandMaterial.CarColor);
 		 PlayerPrefs.SetInt("BestScore",Leaderboard.HeightScore);
 	}
         public static void Load () {
 		// Absent int keys read as zero; absent strings keep the current CarandMaterial values.
 		int Money = PlayerPrefs.GetInt("Money");
 		string CurrentCar = PlayerPrefs.GetString("CurrentCar", CarandMaterial.ActiveCar);
-		string CurrentColor = PlayerPrefs.GetString("CurrentColor", CarandMaterial.Car);
+		string CurrentColor = PlayerPrefs.GetString("CurrentColor", CarandMaterial.CarColor);
 		int BestScore = PlayerPrefs.GetInt("BestScore");
 		Score.Money = Money;
 		CarandMaterial.ActiveCar = CurrentCar;
-		CarandMaterial.Car = CurrentColor;
+		CarandMaterial.CarColor = CurrentColor;
 		Leaderboard.HeightScore = BestScore;
 	}
 }

@@ -17,7 +17,7 @@ public class buyColler : MonoBehaviour {
 						Score.Money -= Cost;
 						// Only the colour name changes; CarandMaterial recognises Red, Blue and
 						// Yellow.
-						CarandMaterial.Car = CarColler;
+						CarandMaterial.CarColor = CarColler;
 						Application.LoadLevel("StoreCategories");
 						SaveLoad.Save();
 					}

@@ -15,7 +15,7 @@ public class GameTests {
 	public GameTests() {
 		Engine.scene.Clear();
 		TimeCount = Money = Leaderboard.HeightScore = 0;
-		(Speed, Spawner.timeofSpawn, Spawner.timestartspawn, Car, ActiveCar) = (0.2f, 1, 2, "Red", "Red");
+		(Speed, Spawner.timeofSpawn, Spawner.timestartspawn, CarColor, ActiveCar) = (0.2f, 1, 2, "Red", "Red");
 		died = PauseButton.Pause = musicButton.Music = AdMobUnityPlugin.showing = Handheld.vibrated = false;
 		(Time.time, Time.timeScale, Input.touches, Input.acceleration, loadedLevelName) = (0, 1, new Touch[0], Vector3.zero, null);
 		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "PlayerPrefs-test.txt");
@@ -48,12 +48,12 @@ public class GameTests {
 
 	[Fact]
 	public void LoadGameRestoresTheSaveAtOnceAndOpensTheMenuAfterTwoSeconds() {
-		(Money, ActiveCar, Car, Leaderboard.HeightScore) = (120, "Bugatti", "Blue", 77);
+		(Money, ActiveCar, CarColor, Leaderboard.HeightScore) = (120, "Bugatti", "Blue", 77);
 		SaveLoad.Save();
-		(Money, ActiveCar, Car, Leaderboard.HeightScore) = (0, "Red", "Red", 0);
+		(Money, ActiveCar, CarColor, Leaderboard.HeightScore) = (0, "Red", "Red", 0);
 		Add<LoadGame>();
 		Frames(1);
-		Assert.Equal((120, "Bugatti", "Blue", 77), (Money, ActiveCar, Car, Leaderboard.HeightScore));
+		Assert.Equal((120, "Bugatti", "Blue", 77), (Money, ActiveCar, CarColor, Leaderboard.HeightScore));
 		Frames(98);
 		Assert.Null(loadedLevelName);
 		Frames(1);
@@ -211,10 +211,10 @@ public class GameTests {
 		var buy = Button<buyColler>();
 		(buy.CarColler, buy.Cost, Money) = ("Blue", 300, 299);
 		Tap();
-		Assert.Equal((299, "Red"), (Money, Car));
+		Assert.Equal((299, "Red"), (Money, CarColor));
 		Money = 300;
 		Tap();
-		Assert.Equal((0, "Blue", "StoreCategories", "Blue"), (Money, Car, loadedLevelName, PlayerPrefs.GetString("CurrentColor", "")));
+		Assert.Equal((0, "Blue", "StoreCategories", "Blue"), (Money, CarColor, loadedLevelName, PlayerPrefs.GetString("CurrentColor", "")));
 	}
 
 	[Fact]
@@ -224,11 +224,11 @@ public class GameTests {
 		var shop = Add<ChangeCarShopCollor>();
 		var s = Enumerable.Range(0, 6).Select(i => new GameObject().transform).ToArray();
 		(shop.RedRed, shop.RedBlue, shop.RedYellow, shop.BugattiRed, shop.BugattiBlack, shop.BugattiYellow) = (s[0], s[1], s[2], s[3], s[4], s[5]);
-		Car = "Blue";
+		CarColor = "Blue";
 		Frames(1);
 		Assert.Equal((true, false, look.RBlue), (look.CarTransform.active, look.BugattiTransform.active, look.CarTransform.renderer.material));
 		Assert.Equal(new[] { true, true, true, false, false, false }, s.Select(t => t.active));
-		(ActiveCar, Car) = ("Bugatti", "Yellow");
+		(ActiveCar, CarColor) = ("Bugatti", "Yellow");
 		Frames(1);
 		Assert.Equal((false, true, look.BYellow), (look.CarTransform.active, look.BugattiTransform.active, look.BugattiTransform.renderer.material));
 		Assert.Equal(new[] { false, false, false, true, true, true }, s.Select(t => t.active));
